@@ -83,7 +83,7 @@ public static class Host
 			if (type == typeof (GameObject))
 				field.SetValue (component, new GameObject (field.Name));
 			else if (type == typeof (GameObject[]))
-				field.SetValue (component, Enumerable.Range (0, arrays[field.Name]).Select (i => new GameObject (field.Name + i)).ToArray ());
+				field.SetValue (component, Enumerable.Range (0, arrays.GetValueOrDefault (field.Name)).Select (i => new GameObject (field.Name + i)).ToArray ());
 			else if (typeof (Component).IsAssignableFrom (type)) {
 				var part = new GameObject (field.Name);
 				field.SetValue (component, part.GetComponent (type) ?? part.AddComponent (type));

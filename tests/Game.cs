@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 
 // The engine stand-in is static: one test at a time.
@@ -16,6 +18,20 @@ public abstract class Game
 	{
 		foreach (var command in commands)
 			Host.Run (command);
+	}
+
+	/// <summary>Plays the commands and gives what the game printed meanwhile.</summary>
+	protected static string Printed (params string[] commands)
+	{
+		var console = Console.Out;
+		var printed = new StringWriter ();
+		Console.SetOut (printed);
+		try {
+			Play (commands);
+		} finally {
+			Console.SetOut (console);
+		}
+		return printed.ToString ();
 	}
 
 	protected static bool Shown (string name) => Host.Find (name).activeSelf;

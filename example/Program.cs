@@ -139,10 +139,8 @@ public static class Host
 			var (owner, member) = Member (Find (words[1]), words[2]);
 			var type = member is FieldInfo f ? f.FieldType : ((PropertyInfo)member).PropertyType;
 			var value = type == typeof (Vector3) ? Vector (words[3]) : Convert.ChangeType (words[3], type, CultureInfo.InvariantCulture);
-			if (member is FieldInfo field)
-				field.SetValue (owner, value);
-			else
-				((PropertyInfo)member).SetValue (owner, value);
+			(member as FieldInfo)?.SetValue (owner, value);
+			(member as PropertyInfo)?.SetValue (owner, value);
 			break;
 		case "show":
 			var shown = Find (words[1]);
@@ -151,7 +149,7 @@ public static class Host
 				break;
 			}
 			var (holder, part) = Member (shown, words[2]);
-			Console.WriteLine ($"{words[1]} {words[2]} {(part is FieldInfo fi ? fi.GetValue (holder) : ((PropertyInfo)part).GetValue (holder))}");
+			Console.WriteLine ($"{words[1]} {words[2]} {Value (holder, part)}");
 			break;
 		case "prefs":
 			Console.WriteLine (string.Join (", ", Engine.prefs.Select (p => $"{p.Key}={p.Value}")));
@@ -171,9 +169,11 @@ public static class Host
 			var member = owner.GetType ().GetMember (names[i]).FirstOrDefault () ?? throw new ArgumentException ($"no {names[i]}");
 			if (i == names.Length - 1)
 				return (owner, member);
-			owner = member is FieldInfo field ? field.GetValue (owner) : ((PropertyInfo)member).GetValue (owner);
+			owner = Value (owner, member);
 		}
 	}
+
+	static object Value (object owner, MemberInfo member) => member is FieldInfo field ? field.GetValue (owner) : ((PropertyInfo)member).GetValue (owner);
 
 	static Vector3 Vector (string text)
 	{

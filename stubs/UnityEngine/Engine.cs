@@ -54,13 +54,14 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = 1f / 60f * Time.timeScale;
 			time += Time.deltaTime;
-			foreach (var b in Behaviours ())
+			var behaviours = objects.ToArray ().SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToArray ();
+			foreach (var b in behaviours)
 				if (!b.started && b.gameObject.activeSelf && b.enabled) {
 					b.started = true;
 					Call (b, "Start");
 				}
 			foreach (var name in new[] { "FixedUpdate", "Update" })
-				foreach (var b in Behaviours ())
+				foreach (var b in behaviours)
 					if (b.started && b.gameObject.activeSelf && b.enabled)
 						Call (b, name);
 			foreach (var r in routines.ToArray ())
@@ -73,11 +74,6 @@ namespace UnityEngine
 				pendingScene = null;
 				Load (key);
 			}
-		}
-
-		static MonoBehaviour[] Behaviours ()
-		{
-			return objects.ToArray ().SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToArray ();
 		}
 
 		internal static void Call (MonoBehaviour owner, string name)

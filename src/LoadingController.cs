@@ -5,8 +5,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Same flow as levelsel, with different delays and play button scale. Its escape dialog leaves
-/// menuitems visible and CancelExit does not set gameescape back, so escape works only once per
-/// scene load.
+/// menuitems visible.
 /// </summary>
 public class LoadingController : MonoBehaviour
 {
@@ -96,10 +95,10 @@ public class LoadingController : MonoBehaviour
 	public void CancelExit()
 	{
 		exitdialog.SetActive (false);
-		// Time and audio are restored here, but gameescape stays false, so a second escape press
-		// does nothing.
+		gameescape = true;
 		Time.timeScale = 1;
-		AudioListener.pause = false;
+		// Audio stays paused if the sound button turned it off.
+		AudioListener.pause = !soundis;
 	}
 	IEnumerator nextmovment(float waitTime)
 	{
@@ -115,8 +114,7 @@ public class LoadingController : MonoBehaviour
 
 	}
 	/// <summary>
-	/// This shares AudioListener.pause with the escape dialog, so CancelExit can unmute audio while
-	/// soundis still says off.
+	/// This shares AudioListener.pause with the escape dialog. CancelExit restores it from soundis.
 	/// </summary>
 	public void ToggleSound()
 	{
@@ -239,6 +237,7 @@ public class LoadingController : MonoBehaviour
 	}
 	public void backsettingbtn()
 	{
+		gameescape = true;
 		settingpanalactive.SetActive (false);
 		previoulvlare.SetActive (false);
 		nextlvlsare.SetActive (false);
@@ -257,6 +256,7 @@ public class LoadingController : MonoBehaviour
 
 	public void back1settingbtn1()
 	{
+		gameescape = true;
 		settingpanalactive.SetActive (false);
 		previoulvlare.SetActive (false);
 		nextlvlsare.SetActive (false);

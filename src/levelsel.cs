@@ -64,7 +64,8 @@ public class levelsel : MonoBehaviour
 		menuitems.SetActive (true);
 		gameescape = true;
 		Time.timeScale = 1;
-		AudioListener.pause = false;
+		// Audio stays paused if the sound button turned it off.
+		AudioListener.pause = !soundis;
 
 	}
 	// Update is called once per frame
@@ -124,7 +125,7 @@ public class levelsel : MonoBehaviour
 	}
 	/// <summary>
 	/// The sound button pauses the whole AudioListener. The escape dialog and CancelExit also write
-	/// AudioListener.pause, so they can override this toggle while soundis keeps its old value.
+	/// AudioListener.pause. CancelExit restores it from soundis.
 	/// </summary>
 	public void ToggleSound()
 	{
@@ -249,6 +250,7 @@ public class levelsel : MonoBehaviour
 	}
 	public void backsettingbtn()
 	{
+		gameescape = true;
 		settingpanalactive.SetActive (false);
 		previoulvlare.SetActive (false);
 		nextlvlsare.SetActive (false);
@@ -267,6 +269,7 @@ public class levelsel : MonoBehaviour
 
 	public void back1settingbtn1()
 	{
+		gameescape = true;
 		settingpanalactive.SetActive (false);
 		previoulvlare.SetActive (false);
 		nextlvlsare.SetActive (false);

@@ -72,15 +72,15 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void LevelSelectionEscapeWorksOncePerSceneLoad ()
+	public void LevelSelectionEscapeOpensTheExitDialogAgainAfterCancel ()
 	{
 		Menu (2);
 		Play ("key Escape");
 		Assert.True (Shown ("exitdialog"));
-		Play ("click CancelExit", "key Escape");
+		Play ("click CancelExit");
 		Assert.False (Shown ("exitdialog"));
 		Assert.Equal (1, Time.timeScale);
-		Play ("click btnplay", "click nextlevel", "wait 3.6", "key Escape");
+		Play ("key Escape");
 		Assert.True (Shown ("exitdialog"));
 	}
 
@@ -123,9 +123,13 @@ public class MenuTests : Game
 		Play ("click backsettingbtn");
 		Assert.False (Shown ("settingpanalactive"));
 		Assert.True (Shown ("menuitems"));
-		Play ("click settingactive", "click back1settingbtn1", "wait 1.1");
+		Play ("key Escape");
+		Assert.True (Shown ("exitdialog"));
+		Play ("click CancelExit", "click settingactive", "click back1settingbtn1", "wait 1.1");
 		Assert.False (Shown ("settingpanalactive"));
 		Assert.Equal (new Vector3 (1, 1, 1), Host.Find ("menuitems").transform.localScale);
+		Play ("key Escape");
+		Assert.True (Shown ("exitdialog"));
 	}
 
 	[Theory]

@@ -229,6 +229,7 @@ public void adbutton(){
 			speed1.value = 80;
 			stering1.value = 70;
 			break1is.value = 90;
+			next1.SetActive(false);
 		} 
 
 	}
@@ -311,9 +312,9 @@ if(i == 1)
 				Debug.Log(i);
 				SecondCar.SetActive(false);
 				FirstCar.SetActive(true);
-				speed1.value = 80;
-				stering1.value = 70;
-				break1is.value = 60;
+				speed1.value = 60;
+				stering1.value = 50;
+				break1is.value = 40;
 				next1.SetActive(true);
 				back1.SetActive(false);
 				

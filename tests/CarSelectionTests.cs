@@ -56,9 +56,10 @@ public class CarSelectionTests : Game, IDisposable
 		Assert.Equal (new float[] { 60, 70, 80 }, Sliders ());
 		Play ("click next");
 		Assert.True (Shown ("ThirdCar") && Shown ("lock_main"));
+		Assert.False (Shown ("next1"));
 		Assert.Equal (new float[] { 80, 70, 90 }, Sliders ());
 		Play ("click back");
-		Assert.True (Shown ("SecondCar"));
+		Assert.True (Shown ("SecondCar") && Shown ("next1"));
 		Assert.False (Shown ("ThirdCar"));
 		Play ("click back");
 		Assert.True (Shown ("FirstCar") && Shown ("select1"));

@@ -43,9 +43,7 @@ public class PedestrianController : MonoBehaviour {
     //Get current car speed, provides this path to the AI
     private void UpdateSpeed(out float carSpeed)
     {
-        // velocity is in world space, so this is speed along world z. It is negative when moving
-        // toward -z.
-        carSpeed = body.velocity.z;
+        carSpeed = body.velocity.magnitude;
     }
 
     /// <summary>

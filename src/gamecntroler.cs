@@ -406,9 +406,8 @@ public class gamecntroler : MonoBehaviour
     }
     bool scalone = true;
     /// <summary>
-    /// Shows the driving HUD. setingchose 1 gives the wheel and touch layout, and 0 gives the left
-    /// and right buttons. With 2, neither branch runs, so the left and right buttons keep their
-    /// previous state.
+    /// Shows the driving HUD. setingchose 1 gives the wheel and touch layout, and 0 or 2 gives the
+    /// left and right buttons.
     /// </summary>
     public void ScaleChangetoOne()
     {
@@ -439,7 +438,7 @@ public class gamecntroler : MonoBehaviour
             brakebtn.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
             handbrakis.transform.localScale = new Vector3(1.266827f, 1.266827f, 1.266827f);
         }
-        else if (GameManager.instance.setingchose == 0)
+        else if (GameManager.instance.setingchose == 0 || GameManager.instance.setingchose == 2)
         {
             btntouch.SetActive(false);
             btnsteering.SetActive(true);
@@ -710,7 +709,8 @@ public class gamecntroler : MonoBehaviour
         GameManager.instance.setingchose = 0;
     }
     /// <summary>
-    /// Stores 2, which neither btnchoseoptn nor ScaleChangetoOne branches on.
+    /// Stores 2, which btnchoseoptn does not branch on. ScaleChangetoOne shows the left and right
+    /// buttons for it, as for 0.
     /// </summary>
     public void butons()
     {      

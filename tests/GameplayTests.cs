@@ -183,6 +183,15 @@ public class GameplayTests : Game
 	}
 
 	[Fact]
+	public void ButtonsLayoutComesBackAfterPauseAndResume ()
+	{
+		Level (1);
+		Play ("click btnpause", "click butons", "click btnpause", "click resume_game");
+		Assert.True (Shown ("leftbtn") && Shown ("rightbtn"));
+		Assert.NotEqual (Vector3.zero, Host.Find ("leftbtn").transform.localScale);
+	}
+
+	[Fact]
 	public void PausedGameStopsTheClock ()
 	{
 		Level (1);
@@ -202,6 +211,8 @@ public class GameplayTests : Game
 		Play ("set pedestrian velocity 0,0,1", "set waypoint position -1,0,1", "wait 0.1");
 		Assert.Equal ((0.5f, -45f), (animator.GetFloat ("Speed"), animator.GetFloat ("Direction")));
 		Play ("set pedestrian velocity 0,0,3", "wait 0.1");
+		Assert.Equal (0, animator.GetFloat ("Speed"));
+		Play ("set pedestrian velocity -3,0,0", "wait 0.1");
 		Assert.Equal (0, animator.GetFloat ("Speed"));
 	}
 

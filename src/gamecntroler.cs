@@ -70,14 +70,14 @@ public class gamecntroler : MonoBehaviour
     /// <summary>
     /// Read once in Start. Start handles 1 to 9, and waitforthreescnd also handles 10.
     /// </summary>
-    int valueis;
+    int currentlevel;
     private void Start()
     {
         AdsManager.Instance.hideBanner();
 
         // GetInt returns 0 when the key is missing. No branch below matches 0, so no levelsdata
         // entry is activated and the car keeps its scene position.
-        valueis = PlayerPrefs.GetInt("levelConditions");
+        currentlevel = PlayerPrefs.GetInt("levelConditions");
 
         // carsno indexes the array directly. A value outside Mainplayer throws, and the rest of
         // Start is skipped, including the camera target.
@@ -99,7 +99,7 @@ public class gamecntroler : MonoBehaviour
         // Every level spawns the car at the same point facing 180 degrees. Only the label, the
         // data object, the trigger spot and leveltime differ. Level 1 never sets leveltime, so it
         // stays 0.
-        if (valueis == 1)
+        if (currentlevel == 1)
         {
             leveltext.text = "1";
             Main_player.transform.position = new Vector3(-0.47f, -14.85f, -2.28f);
@@ -112,7 +112,7 @@ public class gamecntroler : MonoBehaviour
 
 
         }
-        if (valueis == 2)
+        if (currentlevel == 2)
         {
             leveltime = 60;
             leveltext.text = "2";
@@ -124,7 +124,7 @@ public class gamecntroler : MonoBehaviour
             Main_player.SetActive(true);
             trigringobj.transform.position = new Vector3(-2.22f, -87.9f, -804.17f);
         }
-        if (valueis == 3)
+        if (currentlevel == 3)
         {
             leveltime = 80;
 
@@ -140,7 +140,7 @@ public class gamecntroler : MonoBehaviour
             Main_player.SetActive(true);
             trigringobj.transform.position = new Vector3(82.84f, -24.79f, -590.86f);
         }
-        if (valueis == 4)
+        if (currentlevel == 4)
         {
             leveltime = 120;
             leveltext.text = "4";
@@ -153,7 +153,7 @@ public class gamecntroler : MonoBehaviour
             Main_player.SetActive(true);
             trigringobj.transform.position = new Vector3(152.8f, -16.23f, -691.07f);
         }
-        if (valueis == 5)
+        if (currentlevel == 5)
         {
             leveltime = 140;
             leveltext.text = "5";
@@ -165,7 +165,7 @@ public class gamecntroler : MonoBehaviour
             Main_player.SetActive(true);
             trigringobj.transform.position = new Vector3(-841.53f, -47.8f, 81.24f);
         }
-        if (valueis == 6)
+        if (currentlevel == 6)
         {
             leveltime = 180;
             leveltext.text = "6";
@@ -179,7 +179,7 @@ public class gamecntroler : MonoBehaviour
         }
         // Value 7 shows the label "8" and activates levelsdata[7], while value 8 shows "7" and
         // activates levelsdata[6]. Both use the same trigger spot.
-        if (valueis == 7)
+        if (currentlevel == 7)
         {
             leveltime = 290;
             leveltext.text = "8";
@@ -192,7 +192,7 @@ public class gamecntroler : MonoBehaviour
             trigringobj.transform.position = new Vector3(13.46f, -59.95f, -444.23f);
 
         }
-        if (valueis == 8)
+        if (currentlevel == 8)
         {
             leveltime = 200;
             leveltext.text = "7";
@@ -208,7 +208,7 @@ public class gamecntroler : MonoBehaviour
 
         }
 
-        if (valueis == 9)
+        if (currentlevel == 9)
         {
             leveltime = 220;
             leveltext.text = "9";
@@ -244,40 +244,40 @@ public class gamecntroler : MonoBehaviour
 
         heliobjchk = false;
         levelstartchk = true;
-        if (valueis == 1)
+        if (currentlevel == 1)
         {
             AudioListener.pause = false;
             trigringobj.transform.position = new Vector3(0.36f, -19.96f, -61.03f);
         }
-        if (valueis == 2 && levelstartchk)
+        if (currentlevel == 2 && levelstartchk)
         {
             AudioListener.pause = false;
             rccmaincamera.GetComponent<VehicleCameraController>().target = Main_player.transform;
             Main_player.SetActive(true);
             trigringobj.transform.position = new Vector3(101.63f, -18.22f, -2f);
         }
-        if (valueis == 3 && levelstartchk)
+        if (currentlevel == 3 && levelstartchk)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
             rccmaincamera.GetComponent<VehicleCameraController>().target = Main_player.transform;
             trigringobj.transform.position = new Vector3(100.28f, -18.22f, 11.75f);
         }
-        if (valueis == 4 && levelstartchk)
+        if (currentlevel == 4 && levelstartchk)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
             rccmaincamera.GetComponent<VehicleCameraController>().target = Main_player.transform;
             trigringobj.transform.position = new Vector3(101.25f, -18.29f, 15.51f);
         }
-        if (valueis == 5 && levelstartchk)
+        if (currentlevel == 5 && levelstartchk)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
             rccmaincamera.GetComponent<VehicleCameraController>().target = Main_player.transform;
             trigringobj.transform.position = new Vector3(101.23f, -18.22f, 14.56f);
         }
-        if (valueis == 6 && levelstartchk)
+        if (currentlevel == 6 && levelstartchk)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
@@ -285,7 +285,7 @@ public class gamecntroler : MonoBehaviour
             trigringobj.transform.position = new Vector3(100.15f, -18.22f, 9.92f);
  
         }
-        if (valueis == 7 && levelstartchk)
+        if (currentlevel == 7 && levelstartchk)
         {
             Main_player.SetActive(true);
             AudioListener.pause = false;
@@ -293,14 +293,14 @@ public class gamecntroler : MonoBehaviour
 
             trigringobj.transform.position = new Vector3(102.37f, -18.22f, 5.24f);
         }
-        if (valueis == 8 && levelstartchk)
+        if (currentlevel == 8 && levelstartchk)
         {
             Main_player.SetActive(true);      
             AudioListener.pause = false;
             rccmaincamera.GetComponent<VehicleCameraController>().target = Main_player.transform;
             trigringobj.transform.position = new Vector3(98.64f, -18.22f, 7.83f);
         }
-        if (valueis == 9)
+        if (currentlevel == 9)
         {
             if (levelstartchk)
             {
@@ -310,7 +310,7 @@ public class gamecntroler : MonoBehaviour
                 trigringobj.transform.position = new Vector3(91.8f, -18.22f, 9.54f);
             }
         }
-        else if (valueis == 10)
+        else if (currentlevel == 10)
         {
             if (levelstartchk)
             {
@@ -575,8 +575,8 @@ public class gamecntroler : MonoBehaviour
     {
         yield return new WaitForSeconds(waitTime);
 
-        int current_level1 = PlayerPrefs.GetInt("levelConditions");
-        PlayerPrefs.SetInt("levelConditions", current_level1);
+        int current_level = PlayerPrefs.GetInt("levelConditions");
+        PlayerPrefs.SetInt("levelConditions", current_level);
         Application.LoadLevel("Main_Menu");
     }
     /// <summary>
@@ -633,10 +633,10 @@ public class gamecntroler : MonoBehaviour
         {
             if (levelscompletlist == true)
             {
-                int valueis2 = PlayerPrefs.GetInt("Level");
+                int unlocked_level = PlayerPrefs.GetInt("Level");
                 if (PlayerPrefs.GetInt("levelConditions") == PlayerPrefs.GetInt("Level"))
                 {
-                    PlayerPrefs.SetInt("Level", valueis2 + 1);
+                    PlayerPrefs.SetInt("Level", unlocked_level + 1);
                 }
                 levelscompletlist = false;
             }

@@ -192,12 +192,12 @@ public class LoadingController : MonoBehaviour
 		menuitems.SetActive (false);
 		menuitems.transform.localScale = new Vector3 (0, 0, 0);
 		menuitems.transform.localPosition = new Vector3 (700, -1.525879e-05f, 0);
-		// The loading overlay stays up for the 1.5 second wait and menu1movment1is hides it again.
+		// The loading overlay stays up for the 1.5 second wait and menubackmovment hides it again.
 		loadinitems.SetActive (true);
-		StartCoroutine (menu1movment1is (1.5f));
+		StartCoroutine (menubackmovment (1.5f));
 
 	}
-	IEnumerator menu1movment1is(float waitTime)
+	IEnumerator menubackmovment(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
 		menuitems.SetActive (true);
@@ -250,8 +250,8 @@ public class LoadingController : MonoBehaviour
 		menuitems.transform.localPosition = new Vector3 (789, -1.525879e-05f, 0);
 		playbnis1.GetComponent<Button>().interactable = true;
 		playbnis1.transform.localScale = new Vector3 (0.9712418f,0.9712418f,0.7f);
-		// The menu sits at x 789 for 3.5 seconds before menu1movment1is moves it back to x 0.
-		StartCoroutine (menu1movment1is (3.5f));
+		// The menu sits at x 789 for 3.5 seconds before menubackmovment moves it back to x 0.
+		StartCoroutine (menubackmovment (3.5f));
 	}
 
 	public void back1settingbtn1()
@@ -265,13 +265,13 @@ public class LoadingController : MonoBehaviour
 		firstlvl8.SetActive (false);
 		secondlvl16.SetActive (false);
 		menuitems.SetActive (true);
-		// The menu is active but invisible at zero scale until menu1movment1is sets scale 1 a
+		// The menu is active but invisible at zero scale until menubackmovment sets scale 1 a
 		// second later.
 		menuitems.transform.localScale = new Vector3 (0, 0, 0);
 		menuitems.transform.localPosition=new Vector3(0, -1.525879e-05f, 0);
 		playbnis1.GetComponent<Button>().interactable = true;
 		playbnis1.transform.localScale = new Vector3 (0.9712418f,0.9712418f,0.7f);
-		StartCoroutine (menu1movment1is (1));
+		StartCoroutine (menubackmovment (1));
 	}
 	IEnumerator btnclosemenu(float waitTime)
 	{

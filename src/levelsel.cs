@@ -205,10 +205,10 @@ public class levelsel : MonoBehaviour
 		menuitems.transform.localPosition = new Vector3 (700, -1.525879e-05f, 0);
 
 		// The 1.5 second wait gives the camera change time before the menu comes back.
-		StartCoroutine (menu1movment1is (1.5f));
+		StartCoroutine (menubackmovment (1.5f));
 
 	}
-	IEnumerator menu1movment1is(float waitTime)
+	IEnumerator menubackmovment(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
 		menuitems.SetActive (true);
@@ -263,8 +263,8 @@ public class levelsel : MonoBehaviour
 		menuitems.transform.localPosition = new Vector3 (789, -1.525879e-05f, 0);
 		playbnis1.GetComponent<Button>().interactable = true;
 		playbnis1.transform.localScale = new Vector3 (0.5057288f, 0.6f, 0.6f);
-		// menu1movment1is then moves the menu from x 789 back to x 0 after 0.15 seconds.
-		StartCoroutine (menu1movment1is (0.15f));
+		// menubackmovment then moves the menu from x 789 back to x 0 after 0.15 seconds.
+		StartCoroutine (menubackmovment (0.15f));
 	}
 
 	public void back1settingbtn1()
@@ -278,13 +278,13 @@ public class levelsel : MonoBehaviour
 		firstlvl8.SetActive (false);
 		secondlvl16.SetActive (false);
 		menuitems.SetActive (true);
-		// The menu is active but at zero scale, so it stays invisible until menu1movment1is sets
+		// The menu is active but at zero scale, so it stays invisible until menubackmovment sets
 		// scale 1.
 		menuitems.transform.localScale = new Vector3 (0, 0, 0);
 		menuitems.transform.localPosition=new Vector3(0, -1.525879e-05f, 0);
 		playbnis1.GetComponent<Button>().interactable = true;
 		playbnis1.transform.localScale = new Vector3 (0.5057288f, 0.6f, 0.6f);
-		StartCoroutine (menu1movment1is (0.01f));
+		StartCoroutine (menubackmovment (0.01f));
 	}
 	IEnumerator btnclosemenu(float waitTime)
 	{

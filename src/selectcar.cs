@@ -21,7 +21,7 @@ public class selectcar : MonoBehaviour
 	public GameObject next1;
 	public GameObject back1;
 	public GameObject adbutt;
-	int i;
+	int carindex;
 	int a;
 	public GameObject adimage;
 	public Slider speed1;
@@ -37,8 +37,8 @@ public class selectcar : MonoBehaviour
 		}
 
 		back1.SetActive(false);
-		// i is the index of the car shown, from 0 to 2.
-		i = 0; a = 0; SelectedCarIndex = 0;
+		// carindex is the index of the car shown, from 0 to 2.
+		carindex = 0; a = 0; SelectedCarIndex = 0;
 		lock_main.SetActive(false);
 		adbutt.SetActive(false);
 		speed1.value = 60;
@@ -135,16 +135,16 @@ public static int SelectedCarIndex=0;
 	
 
 /// <summary>
-/// Unlocks the car at index i and records it in PlayerPrefs.
+/// Unlocks the car shown and records it in PlayerPrefs.
 /// </summary>
 public void adbutton(){
 		adimage.SetActive(false);
-		if(i == 1)
+		if(carindex == 1)
 		{	
 			if(PlayerPrefs.GetInt(CAR2_UNLOCKED) != 1)
 			{
 				PlayerPrefs.SetInt(CAR2_UNLOCKED,1);
-				GameManager.instance.carsno = i;
+				GameManager.instance.carsno = carindex;
 				play_ad ();
 			
 
@@ -152,7 +152,7 @@ public void adbutton(){
 
 		}
 
-		else if (i == 2) 
+		else if (carindex == 2) 
 		{
 			// The third car can only be unlocked after the second.
 			if(PlayerPrefs.GetInt(CAR2_UNLOCKED) == 1)
@@ -161,7 +161,7 @@ public void adbutton(){
 				{	
 					
 					PlayerPrefs.SetInt(CAR3_UNLOCKED,1);
-					GameManager.instance.carsno = i;
+					GameManager.instance.carsno = carindex;
 					play_ad ();
 				
 				}
@@ -198,8 +198,8 @@ public void adbutton(){
 	public void next()
 	{	
 		adimage.SetActive(false);
-		i++;
-		if (i == 1)
+		carindex++;
+		if (carindex == 1)
 		{
 			if (PlayerPrefs.GetInt(CAR2_UNLOCKED) == 0) {
 				lock_show();
@@ -208,7 +208,7 @@ public void adbutton(){
 				unlock_show();
 				Debug.Log("car is 1");
 			}
-			Debug.Log(i);
+			Debug.Log(carindex);
 			FirstCar.SetActive (false);
 			SecondCar.SetActive (true);
 			speed1.value = 60;
@@ -216,14 +216,14 @@ public void adbutton(){
 			break1is.value = 80;
 			a++;
 			back1.SetActive(true);
-		} else if (i == 2) {
+		} else if (carindex == 2) {
 			if (PlayerPrefs.GetInt(CAR3_UNLOCKED) == 0) {
 				lock_show();
 			} else {
 				GameManager.instance.carsno = 2;
 				unlock_show();
 			}
-			Debug.Log(i);
+			Debug.Log(carindex);
 			SecondCar.SetActive(false);
 			ThirdCar.SetActive (true);
 			speed1.value = 80;
@@ -234,13 +234,13 @@ public void adbutton(){
 
 	}
 	public void backxxx()
-	{if(i==2){
+	{if(carindex==2){
 			if (PlayerPrefs.GetInt(CAR2_UNLOCKED) == 1) {
 				lock_show();
 			} 
 			next1.SetActive(true);
 		}
-		else if(i==1)
+		else if(carindex==1)
 		{
 			back1.SetActive(false);
 			next1.SetActive(true);
@@ -252,9 +252,9 @@ public void adbutton(){
 		}
 		if(a != 0)
 		{
-			i--;
+			carindex--;
 			
-			if(i == 0)
+			if(carindex == 0)
 			{
 				lock_main.SetActive(false);
 				select1.SetActive(true);
@@ -264,7 +264,7 @@ public void adbutton(){
 				
 				
 			}
-			else if(i == 1)
+			else if(carindex == 1)
 			{	
 
 
@@ -284,17 +284,17 @@ public void adbutton(){
 	public  void back()
 	{
 		adimage.SetActive(false);
-		i--;
-		print("value ======  "+ i    );
+		carindex--;
+		print("value ======  "+ carindex    );
 	print("value ======  "+ PlayerPrefs.GetInt(CAR2_UNLOCKED));
-if(i == 1)
+if(carindex == 1)
 			{ if (PlayerPrefs.GetInt(CAR2_UNLOCKED) == 0) {
 				lock_show();
 			} else {
 				GameManager.instance.carsno = 1;
 				unlock_show();
 			}
-				Debug.Log(i);
+				Debug.Log(carindex);
 				ThirdCar.SetActive(false);
 				SecondCar.SetActive(true);
 				speed1.value = 60;
@@ -304,12 +304,12 @@ if(i == 1)
 				back1.SetActive(true);
 				
 			}
-			else if(i == 0)
+			else if(carindex == 0)
 			{
 
 				GameManager.instance.carsno = 0;
 				unlock_show();
-				Debug.Log(i);
+				Debug.Log(carindex);
 				SecondCar.SetActive(false);
 				FirstCar.SetActive(true);
 				speed1.value = 60;
